@@ -147,8 +147,7 @@ namespace LightningBug
 
             // OrderBy is stable, so cards of the same CardType keep their list order. The types
             // are sorted by their string value, giving CREW, GEAR, SHIPCORE, then SHIPUPGRADE.
-            var results = AllCards.OrderBy(c => c.CardType);
-            return results;
+            return AllCards.OrderBy(c => c.CardType);
         }
     }
 }

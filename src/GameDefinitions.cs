@@ -45,8 +45,7 @@ namespace LightningBug
         {
             // The success and error fields are never checked here. The data field is returned as
             // is, and is null if absent from the JSON.
-            GameDefinitionResponse GDR = JsonConvert.DeserializeObject<GameDefinitionResponse>(json);
-            return GDR.data;
+            return JsonConvert.DeserializeObject<GameDefinitionResponse>(json).data;
         }
 
         public string ToJSON()
