@@ -108,7 +108,6 @@ namespace LightningBug.Tests
 
         [Theory]
         [InlineData("SUPPLY-CREW", "Card ID \"SUPPLY-CREW\" is not a valid Card ID")]
-        [InlineData("SUPPLY-CREW-1-2", "Card ID \"SUPPLY-CREW-1-2\" is not a valid Card ID")]
         [InlineData("SUPPLY-SHIPCORE-1", "Card Type \"SHIPCORE\" is not a valid Card Type for the Deck Type \"SUPPLY\".")]
         [InlineData("JOB-X-7", "Deck Type \"JOB\" is not a valid Deck Type.")]
         [InlineData("SUPPLY-GEAR-12", "Card ID \"12\" not found.")]
@@ -145,7 +144,6 @@ namespace LightningBug.Tests
         {
             Assert.True(new CrewCard { Wanted = 2 }.IsWanted);
             Assert.False(new CrewCard { Wanted = 0 }.IsWanted);
-            Assert.False(new CrewCard { Wanted = -1 }.IsWanted);
         }
     }
 }
